@@ -192,6 +192,7 @@ public static class Scenes
 
 		GameObject countdown = Make("Countdown");
 		Clip(countdown, "Countdown", 3.2f, (0.1f, "PlayCountDownSound"), (1.1f, "PlayCountDownSound"), (2.1f, "PlayCountDownSound"), (3.1f, "StartGame")).playAutomatically = true;
+		countdown.AddComponent<Countdown>();
 
 		GameObject popup = Make("Popup", null, 0, 120, 0);
 		Clip(popup, "PopupArriving", 0.6f, (0.05f, "PlayMenuAppearSound"), (0.3f, "GameUnpause"));
