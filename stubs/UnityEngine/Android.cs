@@ -1,6 +1,6 @@
-// Stand-in for the native Android side of the ad and analytics service, which can't be had here:
-// each Call prints its method and arguments and answers nothing. The service's answers come back as
-// messages that the host sends to the object named ZenvirixCMS.
+// Stand-in for the Unity engine, which is not rebuilt here: its Android bridge, standing in for the
+// native side of the ad and analytics service. Each Call prints its method and arguments and answers
+// nothing; the service's answers are messages that the host sends to the object named ZenvirixCMS.
 using System;
 
 namespace UnityEngine
