@@ -259,11 +259,13 @@ public static class Scenes
 		Spawner(tutorial, batteryPrefab, 0, 20);
 		Engine.Prefab(tutorial);
 		track.tutorialSequence = tutorial;
+		// Each sequence blocks one lane, holds a battery in another and leaves the third empty, so
+		// taking or skipping a battery is the player's choice.
 		track.sequences = new[]
 		{
-			Sequence("Sequence1", batteryPrefab, new[] { 0, 1 }, new[] { -1 }),
-			Sequence("Sequence2", batteryPrefab, new[] { -1, 0 }, new[] { 1 }),
-			Sequence("Sequence3", batteryPrefab, new[] { 0 }, new[] { -1, 1 }),
+			Sequence("Sequence1", batteryPrefab, new[] { 1 }, new[] { -1 }),
+			Sequence("Sequence2", batteryPrefab, new[] { -1 }, new[] { 1 }),
+			Sequence("Sequence3", batteryPrefab, new[] { 0 }, new[] { -1 }),
 		};
 		track.floor = new[] { floor };
 
