@@ -10,6 +10,8 @@ public static class Commands
 	{
 		string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		if (words.Length == 0) return;
+		// An object's name may hold spaces: the touch commands and show take the rest of the line.
+		string name = string.Join(" ", words, 1, words.Length - 1);
 		switch (words[0])
 		{
 			case "wait":
@@ -23,17 +25,17 @@ public static class Commands
 				Say("tapped at x " + Input.mousePosition.x);
 				break;
 			case "click":
-				Touch(words[1], "OnMouseDown");
-				Touch(words[1], "OnMouseUp");
+				Touch(name, "OnMouseDown");
+				Touch(name, "OnMouseUp");
 				break;
 			case "press":
-				Touch(words[1], "OnMouseDown");
+				Touch(name, "OnMouseDown");
 				break;
 			case "release":
-				Touch(words[1], "OnMouseUp");
+				Touch(name, "OnMouseUp");
 				break;
 			case "leave":
-				Touch(words[1], "OnMouseExit");
+				Touch(name, "OnMouseExit");
 				break;
 			case "key":
 				KeyCode key = Enum.Parse<KeyCode>(words[1]);
@@ -66,7 +68,7 @@ public static class Commands
 				Say("screen " + Screen.width + " x " + Screen.height);
 				break;
 			case "show":
-				if (words.Length > 1) ShowObject(words[1]);
+				if (name.Length > 0) ShowObject(name);
 				else Show();
 				break;
 			default:
