@@ -86,6 +86,8 @@ public class JobTests : Play
 		Do("wait 1");
 		Assert.True(Z > z + 12);
 		Assert.Equal(Z - 10, Find("Main Camera").transform.position.z, 3);
+		Do("show Main Camera");
+		Assert.Contains(Engine.log, l => l.StartsWith("> Main Camera active"));
 		Do("tap 0.8", "wait 0.5", "tap 0.8", "wait 1");
 		Assert.Equal(1, Car.lane);
 		Assert.InRange(Find("PlayerCar").transform.position.x, 2.4f, 2.5f);
@@ -130,22 +132,22 @@ public class JobTests : Play
 	[Fact]
 	public void BatteryGaugeLosesANotchEachPeriodWarnsAtTheEndAndEndsTheRun()
 	{
-		Cruise();
+		Run();
 		BatteryScript gauge = Get<BatteryScript>("BatteryIndicator");
-		Do("wait 1");
+		DriveEmptyLanes(1);
 		Assert.Equal(8, gauge.lastBatteryBarIndex);
-		Do("wait 4.1");
+		DriveEmptyLanes(4.1f);
 		Assert.Equal(7, gauge.lastBatteryBarIndex);
 		Assert.Equal(0, gauge.BatteryNotch8.transform.GetChild(0).GetChild(0).GetComponent<SpriteRenderer>().color.a);
 		Assert.False(gauge.BatteryPic.animation["BatteryAnimation"].playing);
-		Do("wait 20");
+		DriveEmptyLanes(20);
 		Assert.Equal(3, gauge.lastBatteryBarIndex);
 		Assert.Equal(0, SoundManager.batteryLowSound.audio.plays);
-		Do("wait 5");
+		DriveEmptyLanes(5);
 		Assert.Equal(2, gauge.lastBatteryBarIndex);
 		Assert.True(gauge.BatteryPic.animation["BatteryAnimation"].playing);
 		Assert.True(SoundManager.batteryLowSound.audio.isPlaying);
-		Do("wait 11");
+		DriveEmptyLanes(11);
 		Assert.True(Car.dead);
 		Assert.Equal("OutOfGas", Get<Animator>("Car").trigger);
 		Assert.True(Get<SpriteRenderer>("GameOverSprite").enabled);
@@ -157,7 +159,7 @@ public class JobTests : Play
 	{
 		Run();
 		GameObject battery = Find("Battery");
-		Do(battery.transform.position.x < 0 ? "tap 0.2" : "tap 0.8", "wait 3.5");
+		Do(Toward(battery.transform.position.x), "wait 3.5");
 		Assert.Equal(1, GlobalVariables.batteriesCollected);
 		Assert.Equal(1, battery.GetComponent<BatteryPrefabScript>().batteryParticle.particleSystem.plays);
 		Assert.Equal(1, SoundManager.batteryCollectSound.audio.plays);
@@ -189,7 +191,7 @@ public class JobTests : Play
 	public void CrashEndsTheRunAndShowsTheGameOverPopup()
 	{
 		Run();
-		Do("wait 4");
+		HitObstacle();
 		Assert.True(Car.dead && GlobalVariables.gameOver);
 		Assert.Equal(0, GlobalVariables.speed);
 		Assert.Equal(1, Said("vibrate"));
@@ -208,7 +210,8 @@ public class JobTests : Play
 		Start();
 		PlayerPrefs.SetInt("HighScore", 999);
 		Run();
-		Do("wait 5");
+		HitObstacle();
+		Do("wait 2");
 		Assert.Equal("High Score: 999", Get<TextMesh>("HighScore").text);
 		Assert.Equal(0, Get<ParticleSystem>("Fireworks").plays);
 	}
@@ -255,7 +258,8 @@ public class JobTests : Play
 	public void ReplayRestartsTheLevelAndHomeGoesBackToTheMenu()
 	{
 		Run();
-		Do("wait 4", "click ReplayButton");
+		HitObstacle();
+		Do("click ReplayButton");
 		Assert.Equal(2, Said("scene Level"));
 		Assert.Equal(0, GlobalVariables.driveDistance);
 		Assert.Equal(1, PlayerPrefs.GetInt("Tutorial"));

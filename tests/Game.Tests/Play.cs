@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -54,6 +56,34 @@ public abstract class Play
 	{
 		Run();
 		Get<BoxCollider>("PlayerCar").enabled = false;
+	}
+
+	// A tap on the side of the screen that x lies on.
+	protected static string Toward(float x) { return x < 0 ? "tap 0.2" : "tap 0.8"; }
+
+	// From the middle lane into the obstacle of the first sequence ahead.
+	protected static void HitObstacle()
+	{
+		float x = Find("Obstacle").transform.position.x;
+		if (x != 0) Do(Toward(x));
+		Do("wait 4");
+	}
+
+	// A player who takes no battery: before each row of obstacles and batteries the car moves to
+	// the lane that the row leaves empty.
+	protected static void DriveEmptyLanes(float seconds)
+	{
+		float end = Time.time + seconds;
+		while (Time.time < end)
+		{
+			var row = new List<GameObject>(GameObject.FindGameObjectsWithTag("Obstacle"));
+			row.AddRange(GameObject.FindGameObjectsWithTag("Collectable"));
+			row.RemoveAll(go => go.transform.position.z < Z - 2.5f);
+			float next = row.Min(go => go.transform.position.z);
+			int lane = -1;
+			while (row.Exists(go => go.transform.position.z == next && go.transform.position.x == lane * 2.5f)) lane++;
+			Do(lane == Car.lane ? "wait 0.1" : Toward(lane - Car.lane));
+		}
 	}
 
 	protected static int Said(string line) { return Engine.log.FindAll(l => l == line).Count; }

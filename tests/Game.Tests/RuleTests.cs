@@ -33,7 +33,8 @@ public class RuleTests : Play
 		Do("leave PauseButton", "release PauseButton");
 		Assert.True(Car.enabled);
 		Assert.False(GlobalVariables.gamePaused);
-		Do("wait 4", "key Escape", "pause");
+		HitObstacle();
+		Do("key Escape", "pause");
 		Assert.True(Car.dead);
 		Assert.False(GlobalVariables.gamePaused);
 		Assert.Equal("GAME OVER", Get<TextMesh>("GameOverText").text);
