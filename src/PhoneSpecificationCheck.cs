@@ -75,6 +75,8 @@ public class PhoneSpecificationCheck : MonoBehaviour{
     IEnumerator ChangeResolutionToLower()
     {
         float aspect = 1f / Camera.main.aspect;
+        PlayerPrefs.SetInt("GPWidth", Screen.width);
+        PlayerPrefs.SetInt("GPHeight", Screen.height);
         if (0.5f < aspect && aspect < 0.572f)
         {
             if (Screen.height > 1000)

@@ -35,6 +35,11 @@ public class JobTests : Play
 		Assert.Equal((640, 480), (Screen.width, Screen.height));
 		Do("screen 1920 1080", "click PlayButton", "wait 3", "click HomeButton", "wait 0.1");
 		Assert.Equal((640, 480), (Screen.width, Screen.height));
+
+		Start();
+		Do("fps 30", "screen 933 700", "wait 12");
+		Assert.Equal((933, 700), (PlayerPrefs.GetInt("GPWidth"), PlayerPrefs.GetInt("GPHeight")));
+		Assert.Equal(2, Said("scene MainMenu"));
 	}
 
 	[Fact]
