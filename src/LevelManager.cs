@@ -110,7 +110,7 @@ public class LevelManager : MonoBehaviour
                 replayButton.SetActive(true);
                 replayButton.transform.localPosition = new Vector3(0.92f, replayButton.transform.localPosition.y, replayButton.transform.localPosition.z);
 
-                if (PlayerPrefs.GetInt("HighScore") > GlobalVariables.driveDistance)
+                if (PlayerPrefs.GetInt("HighScore") >= GlobalVariables.driveDistance)
                 {
                     highScoreText.GetComponent<TextMesh>().text = "High Score: " + PlayerPrefs.GetInt("HighScore");
                 }
