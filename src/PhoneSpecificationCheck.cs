@@ -42,11 +42,11 @@ public class PhoneSpecificationCheck : MonoBehaviour{
         }
         else
         {
-            StartCoroutine(ChangeResolutionToLoverIfFullHD());
+            StartCoroutine(ChangeResolutionToLowerIfFullHD());
         }
     }
 
-    IEnumerator ChangeResolutionToLoverIfFullHD()
+    IEnumerator ChangeResolutionToLowerIfFullHD()
     {
         float aspect = 1f / Camera.main.aspect;
         if(0.5f < aspect && aspect < 0.572f)
