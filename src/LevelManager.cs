@@ -104,7 +104,7 @@ public class LevelManager : MonoBehaviour
 
                 meterText.GetComponent<TextMesh>().text = GlobalVariables.driveDistance.ToString();
                 StartCoroutine(PopupWait());
-                (pauseButton.GetComponent(typeof(BoxCollider)) as BoxCollider).enabled = false;
+                pauseButton.GetComponent<BoxCollider>().enabled = false;
                 continueButton.SetActive(false);
                 homeButton.transform.localPosition = new Vector3(-0.92f, homeButton.transform.localPosition.y, homeButton.transform.localPosition.z);
                 replayButton.SetActive(true);
