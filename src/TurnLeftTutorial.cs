@@ -71,8 +71,8 @@ public class TurnLeftTutorial : MonoBehaviour {
                     tapToTurnPopup.animation["TutorialClick"].normalizedTime = 1f;
                     tapToTurnPopup.animation.Play();
 
-                    Vector3 wathcHolderPosition = tapToTurnPopup.transform.parent.transform.position;
-                    tapToTurnPopup.transform.parent.transform.position = wathcHolderPosition;
+                    Vector3 clickHolderPosition = tapToTurnPopup.transform.parent.transform.position;
+                    tapToTurnPopup.transform.parent.transform.position = clickHolderPosition;
 
                     Destroy(this.gameObject);
                 }
